@@ -340,6 +340,7 @@ namespace Schedulle2010
             this.lvEvents.View = System.Windows.Forms.View.Details;
             this.lvEvents.SelectedIndexChanged += new System.EventHandler(this.lvEvents_SelectedIndexChanged);
             this.lvEvents.Click += new System.EventHandler(this.lvEvents_Click);
+            this.lvEvents.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvEvents_KeyDown);
             // 
             // colSceneNum
             // 

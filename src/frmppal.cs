@@ -677,7 +677,8 @@ namespace Schedulle2010
 
         private void dgvEvents_KeyDown(object sender, KeyEventArgs e)
         {
-            DeleteEvent();
+            if (e.KeyData == Keys.Delete)
+                DeleteEvent();
         }
         /// <summary>
         /// Deletes every selected event, then reloads the list for the schedule named in the text
@@ -729,11 +730,10 @@ namespace Schedulle2010
                 } 
                 var eve = new clsEvent();
                 eve.Description = this.txtEventDescription.Text;
-                // Convert.ToByte accepts 0 to 255. The preset control is limited to 1 to 254. The
-                // scene control allows up to 1000, and a value above 255 throws OverflowException,
-                // which ends at the catch below.
+                // The preset control is limited to 1 to 254, which fits a byte. The scene control
+                // allows up to 1000, which fits the 16-bit SceneNumber.
                 eve.PresetNumber = Convert.ToByte(this.udEventPresetNum.Value);
-                eve.SceneNumber = Convert.ToByte(this.udEventSceneNumber.Value);
+                eve.SceneNumber = Convert.ToInt16(this.udEventSceneNumber.Value);
                 eve.Selected = this.chkEventUse.Checked;
                 // The event is attached to the name in the text box, not to the grid selection.
                 eve.ScheculleName = this.txtSchedulleName.Text;
