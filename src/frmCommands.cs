@@ -48,8 +48,8 @@ namespace Schedulle2010
                     this.rs.Write(Encoding.ASCII.GetBytes(this.txtCommand.Text + "\r"));
                     Thread.Sleep(this.DELAY);
                     this.rs.Read(0x200);
-                    string response = Encoding.ASCII.GetString(this.rs.InputStream);
-                    this.txtResponse.Text = response.Substring(0, response.IndexOf('\0') < 0 ? response.Length : response.IndexOf('\0')).Replace("\r", Environment.NewLine);
+                    string response = Encoding.ASCII.GetString(this.rs.InputStream).Split('\0')[0];
+                    this.txtResponse.Text = response.Replace("\r", Environment.NewLine);
                     this.rs.Close();
                 }
                 else
