@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,7 +24,7 @@ namespace Schedulle2010.Tests
             string tomorrow = (((int)DateTime.Now.AddDays(1).DayOfWeek + 6) % 7 + 1).ToString();
             clsSchedulle.AddSchedulle("Lobby", "Front lobby");
             this.Add(10, 30, 7, "10", true);
-            this.Add(11, 0, 9, "10", true);
+            this.Add(11, 0, 9, "10", true, 1);
             this.Add(12, 0, 11, tomorrow, true);
             this.Add(13, 0, 13, "10", false);
             this.main.Show();
@@ -41,10 +43,10 @@ namespace Schedulle2010.Tests
             this.db.Dispose();
         }
 
-        private void Add(int hour, int minute, int preset, string days, bool use)
+        private void Add(int hour, int minute, int preset, string days, bool use, int madeOn = 2)
         {
             int id = 0;
-            clsEvent.AddEvent(new clsEvent { ScheculleName = "Lobby", SceneNumber = 1, Description = "At " + hour + ":" + minute, TimeMoment = new DateTime(2026, 3, 2, hour, minute, 0), PresetNumber = (byte)preset, Selected = use, DayOfWeek = days }, ref id);
+            clsEvent.AddEvent(new clsEvent { ScheculleName = "Lobby", SceneNumber = 1, Description = "At " + hour + ":" + minute, TimeMoment = new DateTime(2026, 3, madeOn, hour, minute, 0), PresetNumber = (byte)preset, Selected = use, DayOfWeek = days }, ref id);
         }
 
         private static Action<Form> Password(string password)
@@ -70,7 +72,7 @@ namespace Schedulle2010.Tests
         public void OnOpenItListsTheEventsInUse_GreensThoseValidToday_AndTakesThePortFromTheSetting()
         {
             var list = Ui.Get<ListView>(this.run, "lvEvent");
-            Assert.Equal(new[] { "7", "9", "11" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToArray());
+            Assert.Equal(new[] { "9", "7", "11" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToArray());
             Assert.Equal("Lobby, Front lobby, has 4 events.", Ui.Get<Label>(this.run, "lblSchedulleName").Text);
             Assert.Equal("COM1", this.run.PortNumber);
             Assert.Equal("COM1", Ui.Field<ToolStripStatusLabel>(this.run, "sbPort").Text);
@@ -105,7 +107,7 @@ namespace Schedulle2010.Tests
         }
 
         [Fact]
-        public void StartRecallsTheEventJustPast_ThenEachEventAtTheFirstSecondOfItsMinute()
+        public void StartRecallsTheEventJustPast_ThenEachEventInUseOnceInItsMinute()
         {
             this.run.PortNumber = "COM7";
             Assert.Empty(Ui.Answering(() => Ui.Get<Button>(this.run, "btnStartSchedulling").PerformClick(), Password("4321")));
@@ -113,20 +115,44 @@ namespace Schedulle2010.Tests
             Ui.Get<Button>(this.run, "btnStop").PerformClick();
             Assert.True(Ui.Get<Button>(this.run, "btnStartSchedulling").Enabled);
 
-            Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 10, 45, 20));
-            Assert.True(this.rau.WaitFor("preset 7 recalled"));
-            Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 11, 0, 1));
+            // 11:00 is the latest time passed, though its event was made a day before the 10:30 one.
+            Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 11, 30, 20));
+            Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 13, 0, 0));
+            // A late tick, past second 0, still sends the event, and only once.
+            Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 10, 30, 1));
+            Assert.Equal("7", Ui.Get<ListView>(this.run, "lvEvent").SelectedItems[0].SubItems[3].Text);
+            Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 10, 30, 2));
             Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 11, 0, 0));
-            Assert.True(this.rau.WaitFor("preset 9 recalled"));
-            Assert.Equal(new[] { "preset 7 recalled", "preset 9 recalled" }, this.rau.Lines.Where(l => l.StartsWith("preset")).ToArray());
-            Assert.Equal("9", Ui.Get<ListView>(this.run, "lvEvent").SelectedItems[0].SubItems[3].Text);
+            Assert.True(SpinWait.SpinUntil(() => this.rau.Lines.Count(l => l == "preset 9 recalled") == 2, 3000));
+            Assert.Equal(new[] { "preset 9 recalled", "preset 7 recalled", "preset 9 recalled" }, this.rau.Lines.Where(l => l.StartsWith("preset")).ToArray());
+        }
+
+        [Fact]
+        public void CatchUpTellsAfternoonFromMorning_WhenTheCultureHasNoAmPm()
+        {
+            this.run.PortNumber = "COM7";
+            this.Menu("mnuEnterCommandMode", Password("4321"));
+            var culture = (CultureInfo)CultureInfo.GetCultureInfo("en-US").Clone();
+            culture.DateTimeFormat.AMDesignator = culture.DateTimeFormat.PMDesignator = "";
+            var before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = culture;
+            try
+            {
+                Ui.Call(this.run, "ProcessEvents", new DateTime(2026, 3, 2, 22, 45, 20));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+            Assert.True(this.rau.WaitFor("preset "));
+            Assert.Equal(new[] { "preset 9 recalled" }, this.rau.Lines.Where(l => l.StartsWith("preset")).ToArray());
         }
 
         [Fact]
         public void SendPresetRecallsTheSelectedRowsPreset()
         {
             this.run.PortNumber = "COM7";
-            Ui.Get<ListView>(this.run, "lvEvent").Items[1].Selected = true;
+            Ui.Get<ListView>(this.run, "lvEvent").Items[0].Selected = true;
             Assert.Empty(this.Menu("mnuSendPreset", Password("4321")));
             Assert.True(this.rau.WaitFor("preset 9 recalled"));
         }
