@@ -889,6 +889,7 @@ namespace Schedulle2010
         {
             var PresetForm = new frmMenuPpal(this);
             PresetForm.ShowDialog();
+            PresetForm.Dispose();
         }
 
         private void btnCopyEvent_Click(object sender, EventArgs e)
