@@ -190,7 +190,7 @@ namespace Schedulle2010
         /*
          * Checks if a Schedulle with a given name is already on the database
          */
-        public static bool DataLayer_IsDUTDuplicated(string schName, ref bool isDuplicated)
+        public static bool DataLayer_IsSchedulleDuplicated(string schName, ref bool isDuplicated)
         {
             SetConnection(ref cn);
             // isDuplicated is only set when the query succeeds. On failure it keeps the caller's
@@ -260,8 +260,8 @@ namespace Schedulle2010
         }
 
         /// <summary>
-        /// No duplicate check is made here. DataLayer_IsDUTDuplicated is the separate check for an
-        /// existing name.
+        /// No duplicate check is made here. DataLayer_IsSchedulleDuplicated is the separate check
+        /// for an existing name.
         /// </summary>
         public static bool DataLayer_AddSchedulle(string schName, string schDescription)
         {

@@ -18,7 +18,7 @@ namespace Schedulle2010
 
         public static bool IsSchedulleDuplicated(string schName, ref bool isDuplicated)
         {
-            return clsDbLayer.DataLayer_IsDUTDuplicated(schName, ref isDuplicated);
+            return clsDbLayer.DataLayer_IsSchedulleDuplicated(schName, ref isDuplicated);
         }
 
         public static bool AddSchedulle(string schName, string schDescription)
