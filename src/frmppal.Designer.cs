@@ -340,7 +340,7 @@ namespace Schedulle2010
             this.lvEvents.View = System.Windows.Forms.View.Details;
             this.lvEvents.SelectedIndexChanged += new System.EventHandler(this.lvEvents_SelectedIndexChanged);
             this.lvEvents.Click += new System.EventHandler(this.lvEvents_Click);
-            this.lvEvents.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvEvents_KeyDown);
+            this.lvEvents.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lvEvents_KeyDown);
             // 
             // colSceneNum
             // 
@@ -800,7 +800,7 @@ namespace Schedulle2010
             this.btnPresets.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.toolTip1.SetToolTip(this.btnPresets, "Preset soft");
             this.btnPresets.UseVisualStyleBackColor = true;
-            this.btnPresets.Click += new System.EventHandler(this.button2_Click);
+            this.btnPresets.Click += new System.EventHandler(this.btnPresets_Click);
             // 
             // frmppal
             // 

@@ -81,7 +81,7 @@ namespace Schedulle2010
             }
         }
 
-        private void FillSchedullesEventsGridView(string schName, int idEvent)
+        private void FillSchedullesEventsListView(string schName, int idEvent)
         {
             FillEventsListView(schName, idEvent);
         }
@@ -675,7 +675,7 @@ namespace Schedulle2010
             DeleteEvent();
         }
 
-        private void dgvEvents_KeyDown(object sender, KeyEventArgs e)
+        private void lvEvents_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Delete)
                 DeleteEvent();
@@ -851,7 +851,7 @@ namespace Schedulle2010
 
         private void RefreshEventListView(int idEvent)
         {
-            FillSchedullesEventsGridView(this.txtSchedulleName.Text, idEvent);
+            FillSchedullesEventsListView(this.txtSchedulleName.Text, idEvent);
         }
 
         /// <summary>
@@ -885,7 +885,7 @@ namespace Schedulle2010
         /// <summary>
         /// Opens the preset window modally and passes this form to it.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void btnPresets_Click(object sender, EventArgs e)
         {
             var PresetForm = new frmMenuPpal(this);
             PresetForm.ShowDialog();
