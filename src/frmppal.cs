@@ -126,12 +126,12 @@ namespace Schedulle2010
                 }
                 if (idEvent != -1 && this.lvEvents.Items.Count > 0)
                 {
-                    foreach (var item in this.lvEvents.Items)
+                    foreach (ListViewItem item in this.lvEvents.Items)
                     {
                         // Tag and id are compared as strings, so the int 12 matches "12".
-                        if (((ListViewItem)item).Tag.ToString() == idEvent.ToString())
+                        if (item.Tag.ToString() == idEvent.ToString())
                         {
-                            ((ListViewItem)item).Selected = true; 
+                            item.Selected = true; 
                             EventSelected();
                             break;
                         }
@@ -183,10 +183,6 @@ namespace Schedulle2010
             {
                 MessageBox.Show(exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return daysOfWeek;
-            }
-            finally
-            {
-
             }
         }
 
