@@ -41,13 +41,13 @@ namespace Schedulle2010
                 Cursor.Current = Cursors.WaitCursor;
                 int portNumber = Convert.ToInt32(this.PortName.Substring(3, this.PortName.Length - 3));
                 this.rs.WorkingMode = Rs232.Mode.NonOverlapped;
-                this.rs.Open(portNumber, 0x2580, 8, Rs232.DataParity.Parity_None, Rs232.DataStopBit.StopBit_1, 0x400);
+                this.rs.Open(portNumber, 9600, 8, Rs232.DataParity.Parity_None, Rs232.DataStopBit.StopBit_1, 1024);
                 if (this.rs.IsOpen)
                 {
                     this.rs.ClearInputBuffer();
                     this.rs.Write(Encoding.ASCII.GetBytes(this.txtCommand.Text + "\r"));
                     Thread.Sleep(this.DELAY);
-                    this.rs.Read(0x200);
+                    this.rs.Read(512);
                     string response = Encoding.ASCII.GetString(this.rs.InputStream).Split('\0')[0];
                     this.txtResponse.Text = response.Replace("\r", Environment.NewLine);
                     this.rs.Close();
